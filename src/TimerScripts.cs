@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// Counts elapsed seconds only while neither GlobalData.IsPaused nor TimerStopped is set.
+/// </summary>
+public class TimerScripts : MonoBehaviour {
+	private const float START_TIME = 0;
+	
+	private float timer;
+	private float startTime;
+
+	public bool TimerStopped;
+	public GUIStyle TimerStyle;
+	
+	void Start () 
+	{
+		startTime = Time.deltaTime;
+		TimerStopped = false;
+	}
+
+	void OnGUI()
+	{
+		// Splits the count into minutes and remaining seconds. For example, 125.4 gives 2 and 5.4,
+		// shown as "02:05".
+		var minutes = Mathf.Floor(timer/60);
+		var seconds = timer - minutes*60;
+		
+		GUI.Button(new Rect(20,10,50, 100), minutes.ToString("0#") + ":" + seconds.ToString("0#"), TimerStyle);
+	}
+	
+	void Update () 
+	{
+		if (!GlobalData.IsPaused && !TimerStopped) {
+			// Time.deltaTime scales with Time.timeScale, so a zero timeScale also halts the count.
+			timer += Time.deltaTime;
+		}
+	}
+
+	public float TimerValue {
+		get {
+			return timer;
+		}
+	}
+
+	public string TimerValueFormatted {
+		get {
+			var minutes = Mathf.Floor(timer/60);
+			var seconds = timer - minutes*60;
+			return minutes.ToString("0#") + ":" + seconds.ToString("0#");
+		}
+	}
+	
+	public void Clear () {
+		timer = 0;
+	}
+
+	public void Restart () {
+		Clear ();
+		TimerStopped = false;
+	}
+
+}
