@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class _GameCenter : MonoBehaviour {
+	// Opens the platform's leaderboard; _MainMenu.callGameCenter sends "ShowLB" here.
+	void ShowLB()
+	{
+		Social.ShowLeaderboardUI();
+	}
+}

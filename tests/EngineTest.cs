@@ -1,0 +1,30 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: tests run one at a time, each on a fresh engine.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class EngineTest
+{
+	protected readonly StringWriter output = new StringWriter();
+
+	protected EngineTest()
+	{
+		Host.Reset();
+		System.Console.SetOut(output);
+	}
+
+	protected static T Add<T>(T component, string name = "Object") where T : Component
+	{
+		return new GameObject(name).AddComponent(component);
+	}
+
+	// A GUITexture of 100 x 100 pixels at a fraction of the screen.
+	protected static GUITexture Button(float x, float y)
+	{
+		GUITexture button = Add(new GUITexture { pixelInset = new Rect(0, 0, 100, 100) });
+		button.transform.position = new Vector3(x, y);
+		return button;
+	}
+}
