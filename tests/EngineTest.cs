@@ -20,6 +20,12 @@ public abstract class EngineTest
 		return new GameObject(name).AddComponent(component);
 	}
 
+	// How often the console shows the text.
+	protected int Count(string text)
+	{
+		return output.ToString().Split(text).Length - 1;
+	}
+
 	// A GUITexture of 100 x 100 pixels at a fraction of the screen.
 	protected static GUITexture Button(float x, float y)
 	{
