@@ -31,7 +31,7 @@ public class CharacterSelectScript : MonoBehaviour
 
 
 		// Pick a random background image to show
-		GlobalData.SelectedBackground = Random.Range(0,3);
+		GlobalData.SelectedBackground = Random.Range(0,4);
 	}
 
 

@@ -27,7 +27,36 @@ public class GamePlayButtons : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		
+		if(Input.GetMouseButtonDown(0))
+		{
+			Vector3 v = Input.mousePosition;
+			if(PauseButton.HitTest(v))
+			{
+				GlobalData.IsPaused = !GlobalData.IsPaused;
+				if(GlobalData.IsPaused)
+				{
+					CharacterScripts().DoPause();
+					PauseButton.texture = PausePressedTexture;
+					StartCoroutine(FadePausedText(0f, 1f, 0.5f));
+				}
+				else
+				{
+					CharacterScripts().DoUnPause();
+					PauseButton.texture = PauseTexture;
+					StartCoroutine(FadePausedText(1f, 0f, 0.5f));
+				}
+			}
+			else if(SelectButton.HitTest(v))
+			{
+				SelectButton.texture = SelectPressedTexture;
+				Application.LoadLevel("GirlSelect");
+			}
+			else if(OptionsButton.HitTest(v))
+			{
+				OptionsButton.texture = OptionsPressedTexture;
+				Application.LoadLevel("Options");
+			}
+		}
 	}
 	
 	

@@ -44,6 +44,7 @@ public class Girl1Scripts : MonoBehaviour {
 	public GameObject CarLight;
 	public GameObject ShortHair;
 	public GameObject LongHair;
+	public TimerScripts Timer;
 	public Texture[] skins;
 	public Texture[] backgrounds;
 	public Texture[] floors;
@@ -240,6 +241,7 @@ public class Girl1Scripts : MonoBehaviour {
 		        {
 		            string mouseOverTags = hit.transform.name;
 					DoAnimation(mouseOverTags);
+					HandleTickleMeter(mouseOverTags);
 					lastTouchTime = Time.time;
 		        }
 				 
@@ -938,6 +940,11 @@ public class Girl1Scripts : MonoBehaviour {
 		ShowPauseBackground();
 		
 		GlobalData.ShowGameEnd = true;
+		gameTimeFormatted = Timer.TimerValueFormatted;
+		wonAward = AwardAchievement(Timer.TimerValue);
+		GlobalData.HasBronze |= wonAward == 1;
+		GlobalData.HasSilver |= wonAward == 2;
+		GlobalData.HasGold |= wonAward == 3;
 		StartCoroutine(ShowReplayButton());
 	}
 		

@@ -19,7 +19,7 @@ public class _Acheivement : MonoBehaviour {
 		ADM = GameObject.FindGameObjectWithTag("ADC");
 		// ADM and APFLD both hold the first object tagged ADC.
 		APFLD = GameObject.FindGameObjectWithTag("ADC");
-		APFLD.SendMessage("ShowInit");
+		APFLD.SendMessage("ShowInt");
 
 		width = Screen.width;
 		height = Screen.height;
@@ -29,6 +29,7 @@ public class _Acheivement : MonoBehaviour {
 		exit.pixelInset = new Rect(0,0,width/6, height/10);
 		star.pixelInset = new Rect(0,0,width/2.5f, height/10);
 		Award.pixelInset = new Rect(0,0,width/4, height/4);
+		TimeDisplay.text = Girl1Scripts.gameTimeFormatted;
 		
 		// wonAward 1 to 3 picks starImg[wonAward] and awImg[wonAward - 1]. Zero or any other value
 		// keeps the textures already set.

@@ -13,6 +13,9 @@ public abstract class EngineTest
 	{
 		Host.Reset();
 		System.Console.SetOut(output);
+		// The game's own statics, which outlive a scene as they would a test.
+		GlobalData.SelectedCharacter = GlobalData.SelectedBackground = Girl1Scripts.wonAward = 0;
+		GlobalData.IsPaused = GlobalData.ShowGameEnd = false;
 	}
 
 	protected static T Add<T>(T component, string name = "Object") where T : Component
