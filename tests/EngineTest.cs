@@ -29,6 +29,22 @@ public abstract class EngineTest
 		return output.ToString().Split(text).Length - 1;
 	}
 
+	protected static GameObject Hidden(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		return go;
+	}
+
+	// The coins manager of the menus: a _ShopMenu with its music.
+	protected static _ShopMenu CoinsManager(int coins)
+	{
+		PlayerPrefs.SetInt("COINS", coins);
+		_ShopMenu manager = Add(new _ShopMenu { NoEnoughCoins = Hidden("NoEnoughCoins"), coinsText = Add(new UnityEngine.UI.Text()) });
+		manager.gameObject.AddComponent(new AudioSource { clip = new AudioClip { length = 60 } });
+		return manager;
+	}
+
 	// A GUITexture of 100 x 100 pixels at a fraction of the screen.
 	protected static GUITexture Button(float x, float y)
 	{

@@ -6,12 +6,8 @@ public class MenuTests : EngineTest
 {
 	static _MainMenu MainMenu(int coins)
 	{
-		PlayerPrefs.SetInt("COINS", coins);
-		GameObject popup = new GameObject("FBshare");
-		popup.SetActive(false);
-		_ShopMenu manager = Add(new _ShopMenu { coinsText = Add(new Text()) });
-		manager.gameObject.AddComponent(new AudioSource { clip = new AudioClip { length = 60 } });
-		return Add(new _MainMenu { FBshare = popup, FBM = Add(new FacebookManager()).gameObject, GCenter = Add(new _GameCenter()).gameObject,
+		_ShopMenu manager = CoinsManager(coins);
+		return Add(new _MainMenu { FBshare = Hidden("FBshare"), FBM = Add(new FacebookManager()).gameObject, GCenter = Add(new _GameCenter()).gameObject,
 			coinsManager = manager.gameObject, MusicImg = new[] { new Sprite(), new Sprite() }, fxButton = Add(new Image()) });
 	}
 

@@ -6,14 +6,9 @@ public class ShopTests : EngineTest
 {
 	static SelectionManager Shop(int coins)
 	{
-		PlayerPrefs.SetInt("COINS", coins);
-		GameObject popup = new GameObject("NoEnoughCoins");
-		popup.SetActive(false);
-		_ShopMenu menu = Add(new _ShopMenu { NoEnoughCoins = popup, coinsText = Add(new Text()) });
-		menu.gameObject.AddComponent<AudioSource>();
 		return Add(new SelectionManager { txtCoins = Add(new Text()), girls = new[] { new Sprite(), new Sprite(), new Sprite(), new Sprite() },
 			Choice = Add(new Image()), btnImg = new[] { new Sprite(), new Sprite() }, price = new GameObject("price"),
-			ActionButton = Add(new Image()), sm = menu });
+			ActionButton = Add(new Image()), sm = CoinsManager(coins) });
 	}
 
 	[Fact]

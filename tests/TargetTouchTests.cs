@@ -5,13 +5,6 @@ using Xunit;
 
 public class TargetTouchTests : EngineTest
 {
-	static GameObject Hidden(string name)
-	{
-		GameObject go = new GameObject(name);
-		go.SetActive(false);
-		return go;
-	}
-
 	// Four targets in a row at y 360, over a board tagged NO.
 	internal static _TargetTouch Game()
 	{
