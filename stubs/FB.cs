@@ -11,13 +11,11 @@ public delegate void FacebookDelegate(FBResult result);
 
 public class FBResult
 {
-	public FBResult(string text, string error)
+	public FBResult(string error)
 	{
-		Text = text;
 		Error = error;
 	}
 
-	public string Text { get; private set; }
 	public string Error { get; private set; }
 }
 
@@ -49,7 +47,7 @@ public static class FB
 	{
 		IsLoggedIn = initialized;
 		UserId = initialized ? "1" : null;
-		callback(new FBResult("", initialized ? null : "FB.Init has not finished"));
+		callback(new FBResult(initialized ? null : "FB.Init has not finished"));
 	}
 
 	public static void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture,
@@ -59,6 +57,6 @@ public static class FB
 		{
 			Console.WriteLine("Facebook: posts \"" + linkName + "\" " + link);
 		}
-		callback(new FBResult("", initialized ? null : "FB.Init has not finished"));
+		callback(new FBResult(initialized ? null : "FB.Init has not finished"));
 	}
 }
