@@ -10,7 +10,7 @@ public class FacebookManager : MonoBehaviour {
 	
 	public static FacebookManager GetInstance(){
 		if (instance == null){
-			instance = new FacebookManager();
+			instance = new GameObject("FacebookManager").AddComponent<FacebookManager>();
 		}
 		return instance;
 	}

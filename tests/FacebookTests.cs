@@ -17,6 +17,16 @@ public class FacebookTests : EngineTest
 	}
 
 	[Fact]
+	public void GetInstanceGivesOneManagerOnTheScene()
+	{
+		FacebookManager manager = FacebookManager.GetInstance();
+		Assert.Same(manager, FacebookManager.GetInstance());
+		Assert.False(manager.enabled);
+		Host.Frame(0.05f);
+		Assert.True(manager.enabled);
+	}
+
+	[Fact]
 	public void AShareWithAnErrorAddsNoCoins()
 	{
 		PlayerPrefs.SetInt("COINS", 10);
