@@ -6,6 +6,7 @@ public class Flash_popup : MonoBehaviour {
 	private float tm;
 	private float val;
 	private float valx;
+	private bool isWaiting;
 	// Use this for initialization
 	void Start () {
 		
@@ -20,8 +21,11 @@ if (tm > 0.6f){
 			val = Mathf.Clamp(0f,0.02f,Time.deltaTime);
 			valx = Mathf.Clamp(0f,0.03f,Time.deltaTime);
 			transform.localScale = new Vector3(val,valx,0);
-			// This branch keeps running every frame until the reset lands.
-			StartCoroutine (WaitForNormal(0.2f));
+			// This branch keeps running every frame until the reset lands; the reset starts once.
+			if (!isWaiting) {
+				isWaiting = true;
+				StartCoroutine (WaitForNormal(0.2f));
+			}
 } else {
 			val = Mathf.Clamp (0.03f,0,Time.smoothDeltaTime/50);
 			transform.localScale = new Vector3(val,val,0);
@@ -30,5 +34,10 @@ if (tm > 0.6f){
 	private IEnumerator WaitForNormal(float waitTime) {
 		yield return new WaitForSeconds(waitTime);
 		tm = 0;
+		isWaiting = false;
+	}
+	// Hiding the popup stops its coroutines, so the reset starts again when it shows.
+	void OnDisable () {
+		isWaiting = false;
 	}
 }

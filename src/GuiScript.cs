@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GuiScript : MonoBehaviour {
 	
-	private bool showGui;
+	public bool showGui;
 	
 	void Start () {
 	

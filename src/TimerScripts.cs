@@ -20,10 +20,10 @@ public class TimerScripts : MonoBehaviour {
 
 	void OnGUI()
 	{
-		// Splits the count into minutes and remaining seconds. For example, 125.4 gives 2 and 5.4,
-		// shown as "02:05".
-		var minutes = Mathf.Floor(timer/60);
-		var seconds = timer - minutes*60;
+		// Splits the count, rounded to whole seconds, into minutes and remaining seconds. For example,
+		// 125.4 gives 2 and 5, shown as "02:05", and 59.6 gives 1 and 0, shown as "01:00".
+		var minutes = Mathf.Floor(Mathf.Round(timer)/60);
+		var seconds = Mathf.Round(timer) - minutes*60;
 		
 		GUI.Button(new Rect(20,10,50, 100), minutes.ToString("0#") + ":" + seconds.ToString("0#"), TimerStyle);
 	}
@@ -44,8 +44,8 @@ public class TimerScripts : MonoBehaviour {
 
 	public string TimerValueFormatted {
 		get {
-			var minutes = Mathf.Floor(timer/60);
-			var seconds = timer - minutes*60;
+			var minutes = Mathf.Floor(Mathf.Round(timer)/60);
+			var seconds = Mathf.Round(timer) - minutes*60;
 			return minutes.ToString("0#") + ":" + seconds.ToString("0#");
 		}
 	}

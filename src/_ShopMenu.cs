@@ -54,7 +54,7 @@ public class _ShopMenu : MonoBehaviour {
 		if(myCoins>=10 && !isLoading)
 		{
 			isLoading=true;
-			audio.PlayOneShot(coinsSpend);
+			coinsSound();
 			myCoins=myCoins-10;
 			PlayerPrefs.SetInt("COINS", myCoins);
 			NoEnoughCoins.SetActive(false);
@@ -67,7 +67,10 @@ public class _ShopMenu : MonoBehaviour {
 		else
 		{
 			print ("Calling...");
-			audio.PlayOneShot(NoCoinsSound);
+			if(PlayerPrefs.GetInt("FX")<1)
+			{
+				audio.PlayOneShot(NoCoinsSound);
+			}
 			NoEnoughCoins.SetActive(true);
 		}
 	}

@@ -119,7 +119,7 @@ public class _TargetTouch : MonoBehaviour {
 					bestScore=PlayerPrefs.GetInt ("BESTSCORE");
 					// The saved best only changes at game over, so this compares against the best
 					// from before this round, and isOnceBit limits the effect to once.
-					if(Score>bestScore && !isOnceBit){
+					if(Score>=bestScore && !isOnceBit){
 						if(PlayerPrefs.GetInt ("FX") < 1){
 							audio.PlayOneShot (scoreBitSound);
 						}

@@ -68,9 +68,8 @@ public class TargetTouchTests : EngineTest
 		Hit(game, 0);
 		Assert.False(game.TouchArea[0].activeSelf);
 		Assert.NotNull(GameObject.Find("Particles(Clone)"));
-		Assert.False(game.ScoreBitParticles.activeSelf);
-		Hit(game, 1);
 		Assert.True(game.ScoreBitParticles.activeSelf);
+		Hit(game, 1);
 		Host.Run(1.1f);
 		Assert.False(game.ScoreBitParticles.activeSelf);
 		Hit(game, 2);

@@ -187,6 +187,12 @@ namespace UnityEngine
 			return (float)Math.Floor(f);
 		}
 
+		// As the engine's: a value halfway between two whole numbers goes to the even one.
+		public static float Round(float f)
+		{
+			return (float)Math.Round(f);
+		}
+
 		// As the engine's: a value under min becomes min, else one over max becomes max.
 		public static float Clamp(float value, float min, float max)
 		{
