@@ -62,7 +62,7 @@ public class GamePlayButtons : MonoBehaviour {
 	
 	Girl1Scripts CharacterScripts()
 	{
-		GameObject character = (GameObject)GameObject.Find ("girl1");
+		GameObject character = GameObject.Find ("girl1");
 		// Looks up the object named "girl1" on every call, so that object must exist with a
 		// Girl1Scripts component.
 		return (Girl1Scripts)character.transform.GetComponent(typeof(Girl1Scripts));

@@ -59,7 +59,7 @@ public class _Acheivement : MonoBehaviour {
 		{
 			var guiPos = Input.mousePosition;
 			
-			if((PlayAgain as GUIElement).HitTest(guiPos))
+			if(PlayAgain.HitTest(guiPos))
 			{
 				// Time.timeScale is global and stays set across scene loads, so it is restored to
 				// 1 before leaving.
@@ -68,7 +68,7 @@ public class _Acheivement : MonoBehaviour {
 				PlayerPrefs.SetInt("BACK", 1);
 				Application.LoadLevel( "GamePlay" );
 			}
-			if((exit as GUIElement).HitTest(guiPos))
+			if(exit.HitTest(guiPos))
 			{
 				Time.timeScale=1;
 				PlayerPrefs.SetInt("BACK", 1);

@@ -21,7 +21,7 @@ public class _PauseMenu : MonoBehaviour {
 		{
 			var guiPos = Input.mousePosition;
 
-			if((Exit as GUIElement).HitTest(guiPos))
+			if(Exit.HitTest(guiPos))
 			{
 				// Time.timeScale stays set across scene loads, so it is restored to 1 before
 				// leaving.
@@ -32,7 +32,7 @@ public class _PauseMenu : MonoBehaviour {
 				// loading a scene.
 				Destroy(gameObject);
 			}
-			if((Resume as GUIElement).HitTest(guiPos))
+			if(Resume.HitTest(guiPos))
 			{
 				Time.timeScale=1;
 				Destroy(gameObject);

@@ -133,7 +133,7 @@ public class _TargetTouch : MonoBehaviour {
 						audio.PlayOneShot (yesSound);
 					}
 					hit.collider.gameObject.SetActive(false);
-					GameObject part = Instantiate(Particles,hit.point,Quaternion.identity) as GameObject;
+					Instantiate(Particles,hit.point,Quaternion.identity);
 				}else if(hit.collider.tag=="NO"){
 					if(PlayerPrefs.GetInt ("FX") < 1){
 						audio.PlayOneShot (noSound);
