@@ -55,14 +55,14 @@ public class FacebookManager : MonoBehaviour {
 			"Check this Awesome Virtual Girlfriend Game",
 			string.Empty,string.Empty,string.Empty,string.Empty,string.Empty,string.Empty,
 			null,
-		coinsFallBack);
+		coinsCallback);
 	}
 
 	/// <summary>
 	/// Adds 200 to the stored "COINS" total whenever the feed result has no error, e.g. 350 becomes
 	/// 550.
 	/// </summary>
-	void coinsFallBack(FBResult result)
+	void coinsCallback(FBResult result)
 	{
 		// if no error - add the coins
 		if(result.Error==null){

@@ -5,7 +5,7 @@ public class Flash_popup : MonoBehaviour {
 
 	private float tm;
 	private float val;
-	private float valx;
+	private float valy;
 	private bool isWaiting;
 	// Use this for initialization
 	void Start () {
@@ -19,8 +19,8 @@ public class Flash_popup : MonoBehaviour {
 		tm += Time.deltaTime ;
 if (tm > 0.6f){
 			val = Mathf.Clamp(0f,0.02f,Time.deltaTime);
-			valx = Mathf.Clamp(0f,0.03f,Time.deltaTime);
-			transform.localScale = new Vector3(val,valx,0);
+			valy = Mathf.Clamp(0f,0.03f,Time.deltaTime);
+			transform.localScale = new Vector3(val,valy,0);
 			// This branch keeps running every frame until the reset lands; the reset starts once.
 			if (!isWaiting) {
 				isWaiting = true;

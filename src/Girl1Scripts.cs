@@ -239,9 +239,9 @@ public class Girl1Scripts : MonoBehaviour {
 				// hit object picks the animation.
 				if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit, 200, lm))
 		        {
-		            string mouseOverTags = hit.transform.name;
-					DoAnimation(mouseOverTags);
-					HandleTickleMeter(mouseOverTags);
+		            string regionName = hit.transform.name;
+					DoAnimation(regionName);
+					HandleTickleMeter(regionName);
 					lastTouchTime = Time.time;
 		        }
 				 
@@ -287,44 +287,44 @@ public class Girl1Scripts : MonoBehaviour {
 			{
 				case REGION_UPPER_RIGHT:
 				case "RightArmTouch":
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "move_upperright";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(new Vector2[] { eyesRightUpMore, eyesRight } );
 					break;	
 				case REGION_UPPER_LEFT:
 				case "LeftArmTouch":
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "move_upperleft";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(new Vector2[] { eyesLeftUpMore, eyesLeft } );
 					break;	
 				case "HeadTouch":
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "shake_head";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(new Vector2[] { eyesUp, eyesRightUpMore, eyesLeftUpMore, eyesRight, eyesLeft } );
 					break;
 				case REGION_MIDDLE_RIGHT:
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "turn_right";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(eyesRight);
 					break;
 				case REGION_MIDDLE_LEFT:
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "turn_left";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(eyesLeft);
 					break;
 				case REGION_LOWER_RIGHT:
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "move_lowerright";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(eyesRightDown);
 					break;	
 				case REGION_LOWER_LEFT:
-					SetAminationMouth();
+					SetAnimationMouth();
 					currentAnimationName = "move_lowerleft";
 					animation.CrossFade(currentAnimationName, 0.1f);				
 					SetEyes(eyesLeftDown);
@@ -395,7 +395,7 @@ public class Girl1Scripts : MonoBehaviour {
 	}
 	
 	// choose mouth graphics based on kind of touch
-	void SetAminationMouth()
+	void SetAnimationMouth()
 	{
 		// Range(0, 5) gives 0 to 4: 1 in 5 shows an idle mouth, 2 in 5 smile, 2 in 5 giggle, or
 		// show a touch mouth when sounds are off.
